@@ -236,13 +236,10 @@ namespace Tricotitricota.Controls
 
         #region Events
 
-        public delegate void ModifiedEventHandler(Control control);
         public event ModifiedEventHandler Modified;
 
-        public delegate void CellClickedEventHandler(int col, int row);
         public event CellClickedEventHandler CellClicked;
 
-        public delegate void SelectionChangedEventHandler(int col, int row);
         public event SelectionChangedEventHandler SelectionChanged;
 
         #endregion Events
@@ -375,7 +372,7 @@ namespace Tricotitricota.Controls
                                 code += " Y=\"" + (mesh.Cell.Y - yBounds).ToString() + "\"";
                                 // Only the file name from mesh.Filename is written. Deserialize
                                 // and ImportTemplate put the "Symbols\" folder in front on load.
-                                code += " Symbol=\"" + mesh.Filename + "\"";
+                                code += " Symbol=\"" + SecureXml(mesh.Filename) + "\"";
                                 try { code += " Color=\"" + mesh.Color.ToArgb() + "\""; }
                                 catch { }
                                 code += " />\n";

@@ -89,7 +89,7 @@ namespace Tricotitricota.Drawing
 				}
 
 				// else, Search in application directory
-				string bmppath = Path.Combine(Application.StartupPath, file);
+				string bmppath = Path.Combine(Application.StartupPath, file.Replace('\\', Path.DirectorySeparatorChar));
 				if (File.Exists(bmppath))
 				{
 					// Image.FromFile keeps the file open for as long as the image lives.
