@@ -287,16 +287,16 @@ namespace Tricotitricota.Controls
 
         /// <summary>
         /// The full grid is written before the filename is stored. HasChanges is cleared through
-        /// the property, so the Modified event fires.
+        /// the property, so the Modified event fires with the new name.
         /// </summary>
         public void Serialize(string file)
         {
             // on vient de sauvegarder, pas de modification
             FileHelper.WriteFile(file, ToXml(new Rectangle(0, 0, this.cols * Parameters.Padding, this.rows * Parameters.Padding)));
-            HasChanges = false;
 
             // on mémorise le nom de fichier
             this.filename = file;
+            HasChanges = false;
         }
 
         /// <summary>
@@ -963,6 +963,9 @@ namespace Tricotitricota.Controls
         /// </summary>
         private void OnMouseDown(object sender, MouseEventArgs e)
         {
+            // le clic donne le focus à la grille, ce que UserControl ne fait pas sous Mono
+            Focus();
+
             // on donne la position de la souris
             pStart = new Point(e.X, e.Y);
             pPrevious = pStart;

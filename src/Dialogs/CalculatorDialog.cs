@@ -104,8 +104,8 @@ namespace Tricotitricota.Dialogs
 
 			if (rdoModeMeshRank.Checked)
 			{
-				lblConvertMesh.Text = "Nombre de mailles :";
-				lblConvertRank.Text = "Nombre de rangs :";
+				lblConvertMesh.Text = "Largeur (en cm) :";
+				lblConvertRank.Text = "Hauteur (en cm) :";
 
 				// For a swatch of 15 stitches and 20 cm, the stitch count is 20 * 10 * 0.15 = 30.
 				tbxResultMesh.Text = (Convert.ToSingle(nudConvertMesh.Value) * 10 * ratioMesh).ToString("#### mailles");
@@ -113,8 +113,8 @@ namespace Tricotitricota.Dialogs
 			}
 			else
 			{
-				lblConvertMesh.Text = "Largeur (en cm) :";
-				lblConvertRank.Text = "Hauteur (en cm) :";
+				lblConvertMesh.Text = "Nombre de mailles :";
+				lblConvertRank.Text = "Nombre de rangs :";
 
 				// For 20 stitches and a swatch of 15, the width is 20 / 10 / 0.15 ≈ 13.3 cm.
 				tbxResultMesh.Text = (Convert.ToSingle(nudConvertMesh.Value) / 10 / ratioMesh).ToString("largeur ###.0 cm");
