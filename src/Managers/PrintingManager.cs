@@ -70,6 +70,8 @@ namespace Tricotitricota.Managers {
             // Rotating the bitmap itself means both stretch and tile modes see the turned
             // dimensions.
             if (Setting.Instance.Landscape) {
+                // libgdiplus crashes turning the premultiplied bitmap that ToBitmap draws, so a plain copy is turned
+                Model = new Bitmap(Model);
                 Model.RotateFlip(RotateFlipType.Rotate90FlipNone);
             }
 
