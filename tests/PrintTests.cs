@@ -1,0 +1,96 @@
+using System.Drawing;
+using System.Drawing.Printing;
+using Tricotitricota;
+using Tricotitricota.Managers;
+using Tricotitricota.Settings;
+using Xunit;
+
+public class PrintTests
+{
+    // an A4 page with its margins, as the printer of this machine gives them
+    static readonly Rectangle Page = new Rectangle(0, 0, 827, 1169);
+    static readonly Rectangle Margin = new Rectangle(100, 100, 627, 969);
+
+    static Bitmap PrintPage(out bool more)
+    {
+        Bitmap page = new Bitmap(Page.Width, Page.Height);
+        using (Graphics graphics = Graphics.FromImage(page))
+        {
+            graphics.Clear(Color.White);
+            PrintPageEventArgs e = new PrintPageEventArgs(graphics, Margin, Page, null);
+            PrintingManager.OnPrintDocumentPrintPage(null, e);
+            more = e.HasMorePages;
+        }
+        return page;
+    }
+
+    [Fact]
+    public void AtFullSizeTheChartIsTiledOverPagesLeftToRightThenDown()
+    {
+        using (MainForm form = App.Start(60, 60))
+        {
+            App.Click(form.Canvas, 1, 1);
+            App.Paint(form, Color.Red);
+            Setting.Instance.Stretch = false;
+            PrintingManager.CreatePrintDocument();
+
+            bool more = true;
+            int pages = 0;
+            Bitmap last = null;
+            while (more)
+            {
+                last = PrintPage(out more);
+                pages++;
+            }
+
+            // 1220 pixels a side: two tiles across and two down
+            Assert.Equal(4, pages);
+            Assert.Equal(Color.Red.ToArgb(), last.GetPixel(Margin.Left + 59 * 20 + 10 - 627, Margin.Top + 59 * 20 + 10 - 969).ToArgb());
+            Assert.Equal(0, PrintingManager.PrintPageNumber);
+            Assert.Equal(0, PrintingManager.PrintedWidth + PrintingManager.PrintedHeight + PrintingManager.NbPageWidth + PrintingManager.NbPageHeight);
+        }
+    }
+
+    [Fact]
+    public void StretchedTheChartFitsOnePageCentred()
+    {
+        using (MainForm form = App.Start(60, 30))
+        {
+            App.Click(form, "Tout sélectionner");
+            App.Paint(form, Color.Red);
+            Setting.Instance.Stretch = true;
+            PrintingManager.CreatePrintDocument();
+
+            bool more;
+            Bitmap page = PrintPage(out more);
+            Setting.Instance.Stretch = false;
+
+            Assert.False(more);
+            Assert.Equal(0, PrintingManager.PrintPageNumber);
+            // 1220 x 620 shrinks to 627 x 318 around the page's centre
+            Assert.Equal(Color.Red.ToArgb(), page.GetPixel(827 / 2 - 300, 1169 / 2 - 150).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), page.GetPixel(827 / 2, 1169 / 2 - 170).ToArgb());
+        }
+    }
+
+    [Fact]
+    public void LandscapeTurnsTheChartAndGrayscaleDropsItsColours()
+    {
+        using (MainForm form = App.Start(60, 20))
+        {
+            App.Click(form.Canvas, 1, 1);
+            App.Paint(form, Color.Red);
+            Setting.Instance.Landscape = true;
+            Setting.Instance.Grayscale = true;
+            PrintingManager.CreatePrintDocument();
+            Setting.Instance.Landscape = Setting.Instance.Grayscale = false;
+
+            Assert.Equal(new Size(21 * 20, 61 * 20), PrintingManager.Model.Size);
+            // turned a quarter clockwise, stitch 1 of row 1 is now at the bottom left
+            Color cell = PrintingManager.Model.GetPixel(30, 59 * 20 + 10);
+            Assert.Equal(cell.R, cell.G);
+            Assert.Equal(cell.G, cell.B);
+            Assert.True(cell.R < 200);
+        }
+    }
+}
