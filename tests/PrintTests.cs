@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Printing;
 using Tricotitricota;
@@ -46,6 +47,7 @@ public class PrintTests
             // 1220 pixels a side: two tiles across and two down
             Assert.Equal(4, pages);
             Assert.Equal(Color.Red.ToArgb(), last.GetPixel(Margin.Left + 59 * 20 + 10 - 627, Margin.Top + 59 * 20 + 10 - 969).ToArgb());
+            Assert.True(Enumerable.Range(35, 60).Any(x => last.GetPixel(x, Page.Height - 50).GetBrightness() < 0.5), "no footer");
             Assert.Equal(0, PrintingManager.PrintPageNumber);
             Assert.Equal(0, PrintingManager.PrintedWidth + PrintingManager.PrintedHeight + PrintingManager.NbPageWidth + PrintingManager.NbPageHeight);
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 
 using Tricotitricota.Controls;
@@ -104,8 +105,12 @@ namespace Tricotitricota.Managers {
 			e.Graphics.DrawLine(new Pen(Color.Black), 35, e.PageBounds.Height - 60,
 				e.PageBounds.Width - 35,    e.PageBounds.Height - 60);
 
-			e.Graphics.DrawString(caption, new Font("Arial", 7),
-				Brushes.Black, 35, e.PageBounds.Height - 55, StringFormat.GenericDefault);
+			// libgdiplus places a printer's text in points instead of hundredths of an inch, which
+			// pushes the caption off the page, so it is filled as a path of the same 7 point font.
+			GraphicsPath captionPath = new GraphicsPath();
+			captionPath.AddString(caption, new Font("Arial", 7).FontFamily, (int)FontStyle.Regular, 7 * 100f / 72,
+				new Point(35, e.PageBounds.Height - 55), StringFormat.GenericDefault);
+			e.Graphics.FillPath(Brushes.Black, captionPath);
 
 			int width = Model.Width;
 			int height = Model.Height;
