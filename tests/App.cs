@@ -149,10 +149,17 @@ static class App
 
     static void Mouse(Canvas canvas, string name, int mesh, int rank)
     {
-        int x = (canvas.Cols - mesh) * Parameters.Padding + Parameters.Padding / 2;
-        int y = (canvas.Rows - rank) * Parameters.Padding + Parameters.Padding / 2;
+        Mouse(canvas, name, new Point((canvas.Cols - mesh) * Parameters.Padding + Parameters.Padding / 2,
+            (canvas.Rows - rank) * Parameters.Padding + Parameters.Padding / 2));
+    }
+
+    /// <summary>
+    /// Raises a mouse event of the left button at a pixel of the grid.
+    /// </summary>
+    public static void Mouse(Canvas canvas, string name, Point pixel)
+    {
         typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
-            .Invoke(canvas, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+            .Invoke(canvas, new object[] { new MouseEventArgs(MouseButtons.Left, 1, pixel.X, pixel.Y, 0) });
     }
 
     /// <summary>

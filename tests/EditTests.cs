@@ -156,11 +156,13 @@ public class EditTests
         {
             Canvas canvas = form.Canvas;
             // inside stitch 10 of the top row, off its centre
-            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(canvas, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 45, 3, 0) });
-            typeof(Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(canvas, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 45, 3, 0) });
+            App.Mouse(canvas, "OnMouseDown", new Point(45, 3));
+            App.Mouse(canvas, "OnMouseUp", new Point(45, 3));
             Assert.Equal("Maille 10, Rang 8", App.Status(form, "tslCoords"));
+            App.Answer<GotoDialog>(dialog => App.Find<Button>(dialog, "btnCancel").PerformClick());
+            App.Click(form, "Aller à...");
+            App.Click(canvas, 1, 1);
+            Assert.True(canvas.Focused, "the keys do not reach the grid after a dialog");
 
             App.Drag(canvas, 4, 3, 2, 1);
             Assert.Equal("Sélection [3m. x 3rg.]", App.Status(form, "tslCoords"));

@@ -115,6 +115,13 @@ public class FileTests
 
             App.Click(form.Canvas, 4, 2);
             Assert.Equal("", form.Canvas.HelpTitle);
+
+            // the cable has no wrong-side instruction
+            App.Click(form.Canvas, 5, 4);
+            App.Palette(form, "croise_droite.png");
+            App.Click(form.Canvas, 5, 4);
+            Assert.Equal("Croisement à droite", form.Canvas.HelpTitle);
+            Assert.Equal("", form.Canvas.HelpContent);
         }
     }
 

@@ -16,6 +16,10 @@ public class StartTests
             Assert.Equal("Croisement à droite", cable.Title);
             Assert.Equal(new System.Drawing.Size(40, 20), cable.Size);
 
+            TreeView folders = App.Find<TreeView>(form, "trvMesh");
+            Assert.Equal("Diminutions et croisements", folders.Nodes[0].Text);
+            Assert.Equal("Mailles de base", folders.Nodes[1].Text);
+
             Assert.Equal(12, form.Canvas.Cols);
             Assert.Equal(8, form.Canvas.Rows);
             Assert.Same(form.Canvas, App.Find<Panel>(form, "panel").Controls[0]);
