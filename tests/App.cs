@@ -8,6 +8,7 @@ using Tricotitricota;
 using Tricotitricota.Controls;
 using Tricotitricota.Dialogs;
 using Tricotitricota.Drawing;
+using Tricotitricota.Settings;
 using Xunit;
 
 [assembly: CollectionBehavior(CollectionBehavior.CollectionPerAssembly)]
@@ -36,11 +37,23 @@ static class App
     /// </summary>
     public static MainForm Start(int cols = 12, int rows = 8)
     {
+        // each test starts as a first start, on the defaults, whatever ran before it
+        System.IO.File.Delete(Path.Combine(Temp, "config", "Tricotitricota", "settings.xml"));
+        Reload();
         AnswerNewChart(cols, rows);
         MainForm form = new MainForm();
         form.Show();
         Application.DoEvents();
         return form;
+    }
+
+    /// <summary>
+    /// Forgets the settings read so far, so that the next use reads the settings file again.
+    /// </summary>
+    public static Setting Reload()
+    {
+        typeof(Setting).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        return Setting.Instance;
     }
 
     public static void AnswerNewChart(int cols, int rows)

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Tricotitricota;
@@ -10,12 +9,6 @@ using Xunit;
 
 public class SettingTests
 {
-    static Setting Reload()
-    {
-        typeof(Setting).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        return Setting.Instance;
-    }
-
     static string File()
     {
         return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Tricotitricota", "settings.xml");
@@ -32,7 +25,7 @@ public class SettingTests
             form.Close();
         }
 
-        Setting setting = Reload();
+        Setting setting = App.Reload();
         Assert.Equal("Symbols\\envers.png", setting.LastSymbol);
         Assert.Equal(22.5m, setting.CalcSampleMesh);
         Assert.Equal(300, setting.SidebarWidth);
@@ -45,7 +38,7 @@ public class SettingTests
         Directory.CreateDirectory(Path.GetDirectoryName(File()));
         System.IO.File.WriteAllText(File(), "<Setting><CalcSampleMesh>quinze");
 
-        Setting setting = Reload();
+        Setting setting = App.Reload();
         Assert.Equal(15, setting.CalcSampleMesh);
         Assert.True(setting.CalcModeMeshRank);
         Assert.Equal(280, setting.SidebarWidth);
