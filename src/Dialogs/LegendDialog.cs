@@ -26,6 +26,7 @@ namespace Tricotitricota.Dialogs
 		private System.Windows.Forms.Button btnCancel;
 		private System.ComponentModel.IContainer components = null;
 
+		private string file = Path.Combine(Application.StartupPath, "Symbols\\legend.xml");
 		private XmlDocument legend = new XmlDocument();
 		private XmlElement symbol = null;
 
@@ -38,7 +39,7 @@ namespace Tricotitricota.Dialogs
 		{
 			InitializeComponent();
 
-			legend.Load(Path.Combine(Application.StartupPath, "Symbols\\legend.xml"));
+			legend.Load(file);
 
 			// Symbols belong to the folder read before them, as in the palette
 			TreeNode folderNode = null;
@@ -117,7 +118,7 @@ namespace Tricotitricota.Dialogs
 		/// </summary>
 		private void Accept(object sender, EventArgs e)
 		{
-			legend.Save(Path.Combine(Application.StartupPath, "Symbols\\legend.xml"));
+			legend.Save(file);
 		}
 
 		#endregion
