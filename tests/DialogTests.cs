@@ -45,8 +45,6 @@ public class DialogTests
     {
         using (MainForm form = App.Start(6, 4))
         {
-            Setting.Instance.Landscape = false;
-            Setting.Instance.Grayscale = false;
             App.Answer<PrintSettingDialog>(dialog =>
             {
                 App.Find<CheckBox>(dialog, "chkLandscape").Checked = true;
@@ -64,7 +62,6 @@ public class DialogTests
             });
             App.Click(form, "Mise en page");
             Assert.True(Setting.Instance.Landscape);
-            Setting.Instance.Landscape = Setting.Instance.Grayscale = false;
         }
     }
 
@@ -92,7 +89,6 @@ public class DialogTests
         Assert.True(App.Find<RadioButton>(again, "rdoModeWidthHeight").Checked);
         Assert.Equal(30, App.Find<NumericUpDown>(again, "nudSampleRank").Value);
         again.Dispose();
-        Setting.Instance.CalcModeMeshRank = true;
     }
 
     [Fact]

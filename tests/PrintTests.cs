@@ -32,7 +32,6 @@ public class PrintTests
         {
             App.Click(form.Canvas, 1, 1);
             App.Paint(form, Color.Red);
-            Setting.Instance.Stretch = false;
             PrintingManager.CreatePrintDocument();
 
             bool more = true;
@@ -65,7 +64,6 @@ public class PrintTests
 
             bool more;
             Bitmap page = PrintPage(out more);
-            Setting.Instance.Stretch = false;
 
             Assert.False(more);
             Assert.Equal(0, PrintingManager.PrintPageNumber);
@@ -85,7 +83,6 @@ public class PrintTests
             Setting.Instance.Landscape = true;
             Setting.Instance.Grayscale = true;
             PrintingManager.CreatePrintDocument();
-            Setting.Instance.Landscape = Setting.Instance.Grayscale = false;
 
             Assert.Equal(new Size(21 * 20, 61 * 20), PrintingManager.Model.Size);
             // turned a quarter clockwise, stitch 1 of row 1 is now at the bottom left

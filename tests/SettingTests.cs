@@ -52,7 +52,6 @@ public class SettingTests
         {
             string saved = App.File("recent.trico");
             form.Canvas.Serialize(saved);
-            Setting.Instance.PreviousDocuments.Clear();
             for (int i = 0; i < 17; i++)
             {
                 form.AddNewReopenMenuItem(App.File(i + ".trico"));
