@@ -122,6 +122,12 @@ public class FileTests
             App.Click(form.Canvas, 5, 4);
             Assert.Equal("Croisement à droite", form.Canvas.HelpTitle);
             Assert.Equal("", form.Canvas.HelpContent);
+
+            // a click on the strip of numbers selects no stitch, and the help shows nothing
+            App.Mouse(form.Canvas, "OnMouseDown", new Point(6 * 20 + 5, 10));
+            App.Mouse(form.Canvas, "OnMouseUp", new Point(6 * 20 + 5, 10));
+            App.Click(form, "Aide contextuelle");
+            Assert.Equal("", form.Canvas.HelpTitle);
         }
     }
 

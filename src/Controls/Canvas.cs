@@ -133,7 +133,8 @@ namespace Tricotitricota.Controls
             get
             {
                 Point point = PointToCell(currentSelection.Location);
-                Mesh mesh = canvas[point.X, point.Y];
+                // une sélection sur le bandeau des numéros n'a pas de maille
+                Mesh mesh = (point.X < this.cols && point.Y < this.rows ? canvas[point.X, point.Y] : null);
                 string helpString = "";
 
                 if (mesh != null && mesh.HasImage)
