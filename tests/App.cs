@@ -67,7 +67,8 @@ static class App
     }
 
     /// <summary>
-    /// Runs the action on the next modal dialog of type T, from inside its message loop.
+    /// Runs the action on the next modal dialog of type T (Form for a message box), from inside
+    /// its message loop.
     /// </summary>
     public static void Answer<T>(Action<T> action) where T : Form
     {
@@ -75,7 +76,7 @@ static class App
         timer.Interval = 50;
         timer.Tick += (sender, e) =>
         {
-            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
             if (dialog != null)
             {
                 timer.Dispose();

@@ -118,6 +118,14 @@ public class EditTests
             App.Click(canvas, 10, 6);
             App.Click(form, "Coller");
             Assert.Equal("Maille envers (envers)", App.SymbolAt(canvas, 11, 6));
+
+            // a cut through a cable is refused, and erases nothing
+            App.Click(canvas, 9, 3);
+            App.Palette(form, "croise_droite.png");
+            App.Click(canvas, 9, 3);
+            App.Answer<Form>(box => box.Close());
+            App.Click(form, "Couper");
+            Assert.Equal("Croisement à droite (endroit)", App.SymbolAt(canvas, 10, 3));
         }
     }
 

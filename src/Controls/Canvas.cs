@@ -1890,20 +1890,23 @@ namespace Tricotitricota.Controls
         }
 
         /// <summary>
-        /// Copies first; if Copy refuses because a stitch crosses the selection edge, the erase
-        /// below still runs.
+        /// Copies first; if Copy refuses because a stitch crosses the selection edge, nothing is
+        /// erased.
         /// </summary>
         public void Cut()
         {
-            Copy();
-            ChangeSymbol("", true);
+            if (Copy())
+            {
+                ChangeSymbol("", true);
+            }
         }
 
         /// <summary>
         /// Copy writes a motif file in the application folder. Paste reads it back through
-        /// ImportTemplate, so the clipboard persists between sessions.
+        /// ImportTemplate, so the clipboard persists between sessions. It returns false when it
+        /// refuses.
         /// </summary>
-        public void Copy()
+        public bool Copy()
         {
             // les mailles doivent être complètes
             for (int x = currentSelection.X; x < currentSelection.X + currentSelection.Width; x += Parameters.Padding)
@@ -1918,7 +1921,7 @@ namespace Tricotitricota.Controls
                     if (mesh != null && !currentSelection.Contains(mesh.Bounds))
                     {
                         MessageBox.Show("Impossible de copier le point !\nCertaines mailles figurent en dehors de la sélection.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        return;
+                        return false;
                     }
                 }
             }
@@ -1926,6 +1929,7 @@ namespace Tricotitricota.Controls
             // sauvegarde le modèle
             string exml = ToXml(currentSelection);
             FileHelper.WriteFile(Path.Combine(Application.StartupPath, "~temp.trico"), exml); 
+            return true;
         }
 
         public void Paste()
