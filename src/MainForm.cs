@@ -4,6 +4,7 @@ using System.Xml;
 using System.Drawing;
 using System.Resources;
 using System.Diagnostics;
+using System.Linq;
 using System.Windows.Forms;
 using System.Collections;
 using System.Drawing.Imaging;
@@ -188,11 +189,12 @@ namespace Tricotitricota
         /// <summary>
         /// Runs before menu shortcuts are matched, so while a canvas exists these keys never reach
         /// the menu items bound to the same keys (Ctrl+C, Ctrl+X, Ctrl+V, Ctrl+A, Ctrl+D, Delete).
-        /// Without a canvas every key falls through to the base handling.
+        /// Without a canvas, or while a motif folder is being renamed, every key falls through to
+        /// the base handling.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (canvas == null)
+            if (canvas == null || trvModels.Nodes.Cast<TreeNode>().Any(node => node.IsEditing))
                 return base.ProcessCmdKey(ref msg, keyData);
 
             switch (keyData)

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Tricotitricota;
 using Xunit;
@@ -13,6 +14,10 @@ public class MotifTests
         {
             TreeView folders = App.Find<TreeView>(form, "trvModels");
             folders.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(item => item.Text == "Nouveau répertoire").PerformClick();
+            // while the new folder's name is typed, a C goes to the name and paints no stitch
+            MethodInfo key = typeof(Form).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.False((bool)key.Invoke(form, new object[] { new Message(), Keys.C }));
+            Assert.False(form.Canvas.HasChanges);
             folders.SelectedNode = folders.Nodes[folders.Nodes.Count - 1];
             string folder = folders.SelectedNode.Tag.ToString();
             try
