@@ -11,14 +11,22 @@ public class PrintTests
     // an A4 page with its margins, as the printer of this machine gives them
     static readonly Rectangle Page = new Rectangle(0, 0, 827, 1169);
     static readonly Rectangle Margin = new Rectangle(100, 100, 627, 969);
+    // a Letter page, whose margin box is as high as a chart of 44 rows with its numbers
+    static readonly Rectangle LetterPage = new Rectangle(0, 0, 850, 1100);
+    static readonly Rectangle LetterMargin = new Rectangle(100, 100, 650, 900);
 
     static Bitmap PrintPage(out bool more)
     {
-        Bitmap page = new Bitmap(Page.Width, Page.Height);
+        return PrintPage(out more, Page, Margin);
+    }
+
+    static Bitmap PrintPage(out bool more, Rectangle paper, Rectangle margin)
+    {
+        Bitmap page = new Bitmap(paper.Width, paper.Height);
         using (Graphics graphics = Graphics.FromImage(page))
         {
             graphics.Clear(Color.White);
-            PrintPageEventArgs e = new PrintPageEventArgs(graphics, Margin, Page, null);
+            PrintPageEventArgs e = new PrintPageEventArgs(graphics, margin, paper, null);
             PrintingManager.OnPrintDocumentPrintPage(null, e);
             more = e.HasMorePages;
         }
@@ -49,6 +57,15 @@ public class PrintTests
             Assert.True(Enumerable.Range(35, 60).Any(x => last.GetPixel(x, Page.Height - 50).GetBrightness() < 0.5), "no footer");
             Assert.Equal(0, PrintingManager.PrintPageNumber);
             Assert.Equal(0, PrintingManager.PrintedWidth + PrintingManager.PrintedHeight + PrintingManager.NbPageWidth + PrintingManager.NbPageHeight);
+        }
+
+        // a chart exactly as high as the margin box takes one page, and no empty second one
+        using (MainForm form = App.Start(12, 44))
+        {
+            PrintingManager.CreatePrintDocument();
+            bool more;
+            PrintPage(out more, LetterPage, LetterMargin);
+            Assert.False(more);
         }
     }
 

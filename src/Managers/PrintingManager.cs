@@ -144,10 +144,10 @@ namespace Tricotitricota.Managers {
 			}
 			else
 			{
-				// Integer division happens before the cast, so Math.Ceiling sees an already
-				// truncated value. Example: 2500/1000 gives 2, so MaxPageHeight is 2.
-				if (MaxPageHeight == 0) MaxPageHeight = Convert.ToInt32(Math.Ceiling((double)(height/e.MarginBounds.Height)));
-				if (MaxPageWidth == 0)  MaxPageWidth  = Convert.ToInt32(Math.Ceiling((double)(width/e.MarginBounds.Width)));
+				// The index of the last page, counted from 0. Example: 2500/1000 gives 2, and
+				// 2000/1000 gives 1, so an exact multiple asks for no empty last tile.
+				if (MaxPageHeight == 0) MaxPageHeight = Convert.ToInt32(Math.Ceiling((double)height / e.MarginBounds.Height)) - 1;
+				if (MaxPageWidth == 0)  MaxPageWidth  = Convert.ToInt32(Math.Ceiling((double)width / e.MarginBounds.Width)) - 1;
 
                 // What is left of the image past the tiles already printed, capped to one margin
                 // box below.
