@@ -665,8 +665,10 @@ namespace Tricotitricota
             {
                 try
                 {
-                    Bitmap image = canvas.ToBitmap();
-                    image.Save(dialog.FileName, ImageFormat.Png);
+                    using (Bitmap image = canvas.ToBitmap())
+                    {
+                        image.Save(dialog.FileName, ImageFormat.Png);
+                    }
                 }
                 catch
                 {
@@ -1032,11 +1034,12 @@ namespace Tricotitricota
             legend.Clear();
 
             TreeNode selectedNode = new TreeNode();
+            XmlTextReader reader = null;
             try
             {
                 Legend legendButton;
                 TreeNode folderNode = new TreeNode();
-                XmlTextReader reader = new XmlTextReader(Path.Combine(Application.StartupPath, "Symbols\\legend.xml"));
+                reader = new XmlTextReader(Path.Combine(Application.StartupPath, "Symbols\\legend.xml"));
                 while (reader.Read())
                 {
                     if (reader.NodeType == XmlNodeType.Element)
@@ -1101,6 +1104,11 @@ namespace Tricotitricota
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                // une palette illisible est fermée aussi
+                if (reader != null) reader.Close();
             }
 
             // Sorting happens after all nodes are added. Selecting a node afterwards raises
@@ -1516,7 +1524,10 @@ namespace Tricotitricota
             Color color = Color.FromArgb((int)(sender as ComboBox).Items[e.Index]);
 
             //drawing colored square
-            e.Graphics.FillRectangle(new SolidBrush(color), new Rectangle(e.Bounds.Left, e.Bounds.Top, e.Bounds.Height, e.Bounds.Height));
+            using (SolidBrush brush = new SolidBrush(color))
+            {
+                e.Graphics.FillRectangle(brush, new Rectangle(e.Bounds.Left, e.Bounds.Top, e.Bounds.Height, e.Bounds.Height));
+            }
 
             //drawing Text
             Rectangle recText = new Rectangle(20, e.Bounds.Top + 1, e.Bounds.Width, e.Bounds.Height);

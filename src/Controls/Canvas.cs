@@ -409,12 +409,13 @@ namespace Tricotitricota.Controls
         /// </summary>
         public static Canvas Deserialize(string file)
         {
+            XmlTextReader xml = null;
             try
             {
                 Canvas canvas = new Canvas(0, 0);
 
                 // ouvre le fichier
-                XmlTextReader xml = new XmlTextReader(file);
+                xml = new XmlTextReader(file);
                 xml.XmlResolver = null;
 
                 while (xml.Read())
@@ -515,6 +516,11 @@ namespace Tricotitricota.Controls
             catch (Exception e)
             {
                 MessageBox.Show(e.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                // un fichier illisible est fermé aussi
+                if (xml != null) xml.Close();
             }
 
             return null;
@@ -776,7 +782,7 @@ namespace Tricotitricota.Controls
             // on dessine là sélection en cours
             if (currentSelection.X < Parameters.Padding * this.cols && currentSelection.Y < Parameters.Padding * this.rows)
             {
-                flyingGraphics.DrawRectangle(new Pen(Color.Red, 1), currentSelection);
+                flyingGraphics.DrawRectangle(Pens.Red, currentSelection);
             }
 
             // rafraichit
@@ -1373,6 +1379,7 @@ namespace Tricotitricota.Controls
                     }
                 }
 
+                flyingGraphics.Dispose();
                 Repaint();
                 HasChanges = true;
             }
@@ -1541,6 +1548,7 @@ namespace Tricotitricota.Controls
                         Symbol.Draw(ref flyingGraphics, mesh, true);
                     }
 
+                    flyingGraphics.Dispose();
                     Repaint();
                     HasChanges = true;
                 }
@@ -1561,10 +1569,11 @@ namespace Tricotitricota.Controls
                 return;
             }
 
+            XmlTextReader xml = null;
             try
             {
                 // ouvre le fichier
-                XmlTextReader xml = new XmlTextReader(file);
+                xml = new XmlTextReader(file);
                 xml.XmlResolver = null;
 
                 if (modelBuffer == null)
@@ -1786,6 +1795,8 @@ namespace Tricotitricota.Controls
                     Symbol.Draw(ref flyingGraphics, mesh2, true);
                 }
 
+                flyingGraphics.Dispose();
+
                 // ferme le fichier
                 xml.Close();
                 xml = null;
@@ -1793,6 +1804,11 @@ namespace Tricotitricota.Controls
             catch (Exception e)
             {
                 MessageBox.Show(e.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                // un motif illisible est fermé aussi
+                if (xml != null) xml.Close();
             }
 
             // Runs after a failed read too, so a partial paste is still shown and marked as

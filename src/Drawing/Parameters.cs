@@ -31,6 +31,7 @@ namespace Tricotitricota.Drawing {
                 // Padding and font size follow the scale. Example: scale 1.5 gives padding 30 and
                 // a 10.5 point font.
                 padding = System.Convert.ToInt32(PADDING * value);
+                font.Dispose();
                 font = new Font("Arial", (float)(7 * value));
             }
         }

@@ -18,7 +18,10 @@ namespace Tricotitricota.Drawing
 		public static void Draw(ref System.Drawing.Graphics g, Mesh mesh, Boolean drawgrid)
 		{
 			// The colour is filled first so that transparent parts of the symbol show it.
-			g.FillRectangle(new SolidBrush(mesh.Color), mesh.Bounds);
+			using (SolidBrush brush = new SolidBrush(mesh.Color))
+			{
+				g.FillRectangle(brush, mesh.Bounds);
+			}
 
 			if (mesh.HasImage)
 			{
@@ -36,7 +39,7 @@ namespace Tricotitricota.Drawing
 		/// </summary>
 		public static void Clear(ref System.Drawing.Graphics g, Mesh mesh, Boolean drawgrid)
 		{
-			g.FillRectangle(new SolidBrush(Color.White), mesh.Bounds);
+			g.FillRectangle(Brushes.White, mesh.Bounds);
 
 			if (drawgrid) 
 			{

@@ -62,6 +62,7 @@ namespace Tricotitricota.Managers {
             PrintPageLastChar = 0;
 
             PrintDocument printDocument = new PrintDocument();
+            if (Model != null) Model.Dispose();
             Model = MainForm.Instance.Canvas.ToBitmap();
 
             // An empty document is returned with no PrintPage handler, so printing it draws
@@ -72,12 +73,16 @@ namespace Tricotitricota.Managers {
             // dimensions.
             if (Setting.Instance.Landscape) {
                 // libgdiplus crashes turning the premultiplied bitmap that ToBitmap draws, so a plain copy is turned
-                Model = new Bitmap(Model);
+                Bitmap premultiplied = Model;
+                Model = new Bitmap(premultiplied);
+                premultiplied.Dispose();
                 Model.RotateFlip(RotateFlipType.Rotate90FlipNone);
             }
 
             if (Setting.Instance.Grayscale) {
-                Model = Grayscale(Model);
+                Bitmap coloured = Model;
+                Model = Grayscale(coloured);
+                coloured.Dispose();
             }
 
             printDocument.PrinterSettings = GetPrinterSettings();
@@ -102,15 +107,18 @@ namespace Tricotitricota.Managers {
 
 			// The footer rule and caption sit 60 and 55 units above the page bottom, outside the
 			// usual margin area.
-			e.Graphics.DrawLine(new Pen(Color.Black), 35, e.PageBounds.Height - 60,
+			e.Graphics.DrawLine(Pens.Black, 35, e.PageBounds.Height - 60,
 				e.PageBounds.Width - 35,    e.PageBounds.Height - 60);
 
 			// libgdiplus places a printer's text in points instead of hundredths of an inch, which
 			// pushes the caption off the page, so it is filled as a path of the same 7 point font.
-			GraphicsPath captionPath = new GraphicsPath();
-			captionPath.AddString(caption, new Font("Arial", 7).FontFamily, (int)FontStyle.Regular, 7 * 100f / 72,
-				new Point(35, e.PageBounds.Height - 55), StringFormat.GenericDefault);
-			e.Graphics.FillPath(Brushes.Black, captionPath);
+			using (Font font = new Font("Arial", 7))
+			using (GraphicsPath captionPath = new GraphicsPath())
+			{
+				captionPath.AddString(caption, font.FontFamily, (int)FontStyle.Regular, 7 * 100f / 72,
+					new Point(35, e.PageBounds.Height - 55), StringFormat.GenericDefault);
+				e.Graphics.FillPath(Brushes.Black, captionPath);
+			}
 
 			int width = Model.Width;
 			int height = Model.Height;
@@ -163,6 +171,7 @@ namespace Tricotitricota.Managers {
                 Bitmap canvas = (Bitmap)Model.Clone(imageRectangle, System.Drawing.Imaging.PixelFormat.Undefined);
 
                 e.Graphics.DrawImage(canvas, new Rectangle(e.MarginBounds.Left, e.MarginBounds.Top, width, height));
+                canvas.Dispose();
 
                 // Pages go left to right across a row, then down to the next row; each branch
                 // moves the offset by one margin box.
