@@ -1273,7 +1273,7 @@ namespace Tricotitricota
                 button.FlatAppearance.BorderSize = 1;
                 // The label is each pixel dimension divided by 10, by integer division, so a 200 x
                 // 130 image reads "20x13".
-                button.Text = ((img.Width * 2) / 20).ToString() + "x" + ((img.Height * 2) / 20).ToString();
+                button.Text = ((img.Width * 2) / Drawing.Parameters.PADDING).ToString() + "x" + ((img.Height * 2) / Drawing.Parameters.PADDING).ToString();
                 button.Font = new Font("Arial", 12, FontStyle.Bold | FontStyle.Italic);
                 // The button points to the .trico file with the same base name as the PNG, as a
                 // path relative to the application folder: Models\folder\name.trico.

@@ -1416,8 +1416,8 @@ namespace Tricotitricota.Controls
                     Image image = Symbol.GetImage(symbol);
 
                     // calcul la surface de la maille
-                    int width = (image != null ? (image.Width / 20) * Parameters.Padding : Parameters.Padding);
-                    int heigth = (image != null ? (image.Height / 20) * Parameters.Padding : Parameters.Padding);
+                    int width = (image != null ? (image.Width / Parameters.PADDING) * Parameters.Padding : Parameters.Padding);
+                    int heigth = (image != null ? (image.Height / Parameters.PADDING) * Parameters.Padding : Parameters.Padding);
 
                     // redimensionne la sélection à un tour entier
                     int cols = (int)Math.Ceiling((double)currentSelection.Width / width);

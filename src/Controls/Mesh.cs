@@ -113,10 +113,10 @@ namespace Tricotitricota.Controls
 					// 40-pixel image covers 2 cells. Integer division makes images under 20 pixels
 					// zero-sized.
 					r = new Rectangle(
-						x - (image.Width  / 20 * Parameters.Padding),
-						y - (image.Height / 20 * Parameters.Padding),
-						image.Width  / 20 * Parameters.Padding,
-						image.Height / 20 * Parameters.Padding);
+						x - (image.Width  / Parameters.PADDING * Parameters.Padding),
+						y - (image.Height / Parameters.PADDING * Parameters.Padding),
+						image.Width  / Parameters.PADDING * Parameters.Padding,
+						image.Height / Parameters.PADDING * Parameters.Padding);
 				}
 				else
 				{

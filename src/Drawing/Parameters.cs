@@ -10,7 +10,7 @@ namespace Tricotitricota.Drawing {
         /// Scale stays in 0.25 to 2.00; values outside are ignored without error.
         /// </summary>
         private static double scale = 1;
-        private static int padding = 20;
+        private static int padding = PADDING;
 
         private static Font font = new Font("Arial", 7);
 
