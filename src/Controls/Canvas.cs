@@ -1417,15 +1417,15 @@ namespace Tricotitricota.Controls
 
                     // calcul la surface de la maille
                     int width = (image != null ? (image.Width / Parameters.PADDING) * Parameters.Padding : Parameters.Padding);
-                    int heigth = (image != null ? (image.Height / Parameters.PADDING) * Parameters.Padding : Parameters.Padding);
+                    int height = (image != null ? (image.Height / Parameters.PADDING) * Parameters.Padding : Parameters.Padding);
 
                     // redimensionne la sélection à un tour entier
                     int cols = (int)Math.Ceiling((double)currentSelection.Width / width);
-                    int rows = (int)Math.Ceiling((double)currentSelection.Height / heigth);
+                    int rows = (int)Math.Ceiling((double)currentSelection.Height / height);
 
                     // calcul le nombre de mailles que la sélection s'élargit
                     int colsWidth = (width * cols) - currentSelection.Width;
-                    int rowsHeight = (heigth * rows) - currentSelection.Height;
+                    int rowsHeight = (height * rows) - currentSelection.Height;
                     
                     // efface ce qui meurt
                     for (int x = currentSelection.X - colsWidth; x < currentSelection.X + currentSelection.Width; x += Parameters.Padding)
@@ -1492,7 +1492,7 @@ namespace Tricotitricota.Controls
                             // width or height at a time. Positions that would fall before column
                             // or row 0 are skipped.
                             int x = (currentSelection.X + currentSelection.Width - Parameters.Padding - i * width) / Parameters.Padding;
-                            int y = (currentSelection.Y + currentSelection.Height - Parameters.Padding - j * heigth) / Parameters.Padding;
+                            int y = (currentSelection.Y + currentSelection.Height - Parameters.Padding - j * height) / Parameters.Padding;
 
                             // empêche le débordement hors sélection
                             if (x < 0 || y < 0)
