@@ -827,7 +827,7 @@ namespace Tricotitricota
             if (Drawing.Parameters.Scale == 2)
                 scale = Drawing.Parameters.Scale - 1;
             else
-                scale = Drawing.Parameters.Scale - (double)0.25;
+                scale = Drawing.Parameters.Scale - 0.25;
             canvas.Zoom(scale);
             this.SetContext();
         }
@@ -843,7 +843,7 @@ namespace Tricotitricota
             if (Drawing.Parameters.Scale == 1)
                 scale = Drawing.Parameters.Scale + 1;
             else
-                scale = Drawing.Parameters.Scale + (double)0.25;
+                scale = Drawing.Parameters.Scale + 0.25;
             canvas.Zoom(scale);
             this.SetContext();
         }

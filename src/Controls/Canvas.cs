@@ -313,7 +313,7 @@ namespace Tricotitricota.Controls
             {
                 if (i < replacements.Length)
                 {
-                    str = str.Replace(patterns[i], replacements[i]);;
+                    str = str.Replace(patterns[i], replacements[i]);
                 }
             }
 
@@ -1314,10 +1314,8 @@ namespace Tricotitricota.Controls
         /// </summary>
         private Point PointToCell(Point p)
         {
-            // The division is integer division, so Convert.ToInt32 receives an already truncated
-            // int.
-            int x = (this.cols - Convert.ToInt32(((this.cols * Parameters.Padding) - p.X) / Parameters.Padding));
-            int y = (this.rows - Convert.ToInt32(((this.rows * Parameters.Padding) - p.Y) / Parameters.Padding));
+            int x = (this.cols - ((this.cols * Parameters.Padding) - p.X) / Parameters.Padding);
+            int y = (this.rows - ((this.rows * Parameters.Padding) - p.Y) / Parameters.Padding);
 
             if (x < 0)
             {

@@ -129,13 +129,13 @@ namespace Tricotitricota.Managers {
 				// Example: 1000x500 into 800x600 gives 800x400.
 				if (width > e.MarginBounds.Width)
 				{
-					height = Convert.ToInt32(e.MarginBounds.Width * height / width);
+					height = e.MarginBounds.Width * height / width;
 					width = e.MarginBounds.Width;
 				}
 
 				if (height > e.MarginBounds.Height)
 				{
-					width = Convert.ToInt32(e.MarginBounds.Height * width / height);
+					width = e.MarginBounds.Height * width / height;
 					height = e.MarginBounds.Height;
 				}
 
@@ -143,7 +143,7 @@ namespace Tricotitricota.Managers {
 				Rectangle imageRectangle = new Rectangle(
 					e.PageBounds.Width / 2 - width / 2, e.PageBounds.Height / 2 - height / 2, width, height);
 
-				e.Graphics.DrawImage((Image)Model, imageRectangle);
+				e.Graphics.DrawImage(Model, imageRectangle);
 
 				// Fitting always yields a single page, so the counter resets for the next job.
 				PrintPageNumber = 0;
@@ -168,7 +168,7 @@ namespace Tricotitricota.Managers {
                 Rectangle imageRectangle = new Rectangle(PrintedWidth, PrintedHeight, width, height);
                 // Clone copies only the current tile region; its source rectangle must lie inside
                 // Model.
-                Bitmap canvas = (Bitmap)Model.Clone(imageRectangle, System.Drawing.Imaging.PixelFormat.Undefined);
+                Bitmap canvas = Model.Clone(imageRectangle, System.Drawing.Imaging.PixelFormat.Undefined);
 
                 e.Graphics.DrawImage(canvas, new Rectangle(e.MarginBounds.Left, e.MarginBounds.Top, width, height));
                 canvas.Dispose();
