@@ -1467,11 +1467,9 @@ namespace Tricotitricota
                 //ajout du menu "vider la liste"
                 if (Setting.Instance.PreviousDocuments.Count > 0)
                 {
-                    string clear = "Vider la liste";
-
                     tsmRecentFiles.DropDownItems.Add(new ToolStripSeparator());
 
-                    ToolStripMenuItem clearMenu = new ToolStripMenuItem(clear);
+                    ToolStripMenuItem clearMenu = new ToolStripMenuItem("Vider la liste");
                     clearMenu.Image = Resources.delete;
                     clearMenu.Click += this.ClearReimportList;
                     tsmRecentFiles.DropDownItems.Add(clearMenu);

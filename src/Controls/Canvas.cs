@@ -1893,8 +1893,7 @@ namespace Tricotitricota.Controls
             else                j = max = max + 1;
 
             // sauvegarde le modèle
-            string exml = ToXml(selection);
-            FileHelper.WriteFile(Path.Combine(folder, j.ToString() + ".trico"), exml);
+            FileHelper.WriteFile(Path.Combine(folder, j.ToString() + ".trico"), ToXml(selection));
 
             // créé l'icone
             Image icon = ToThumbnail(selection);
@@ -1941,8 +1940,7 @@ namespace Tricotitricota.Controls
             }
 
             // sauvegarde le modèle
-            string exml = ToXml(currentSelection);
-            FileHelper.WriteFile(Path.Combine(Application.StartupPath, "~temp.trico"), exml); 
+            FileHelper.WriteFile(Path.Combine(Application.StartupPath, "~temp.trico"), ToXml(currentSelection));
             return true;
         }
 

@@ -101,8 +101,7 @@ namespace Tricotitricota.Managers {
 			// Counts from 1 on the first page since the counter starts at zero.
 			PrintPageNumber++;
 
-            string pageString = "Page";
-            string caption = pageString + PrintPageNumber + 
+            string caption = "Page" + PrintPageNumber + 
                 (MainForm.Instance.Canvas.IsUntitled ? "" : " - " + MainForm.Instance.Canvas.Filename);
 
 			// The footer rule and caption sit 60 and 55 units above the page bottom, outside the
