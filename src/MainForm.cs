@@ -943,7 +943,7 @@ namespace Tricotitricota
 
             // A null EventArgs marks a programmatic selection (from LoadSymbols), and false is
             // then passed to the canvas. A real click passes true.
-            canvas.ChangeSymbol((sender as Legend).Filename, (e == null ? false : true));
+            canvas.ChangeSymbol((sender as Legend).Filename, e != null);
             canvas.Focus();
         }
 
