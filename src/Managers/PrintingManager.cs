@@ -167,10 +167,10 @@ namespace Tricotitricota.Managers {
                 Rectangle imageRectangle = new Rectangle(PrintedWidth, PrintedHeight, width, height);
                 // Clone copies only the current tile region; its source rectangle must lie inside
                 // Model.
-                Bitmap canvas = Model.Clone(imageRectangle, System.Drawing.Imaging.PixelFormat.Undefined);
+                Bitmap tile = Model.Clone(imageRectangle, System.Drawing.Imaging.PixelFormat.Undefined);
 
-                e.Graphics.DrawImage(canvas, new Rectangle(e.MarginBounds.Left, e.MarginBounds.Top, width, height));
-                canvas.Dispose();
+                e.Graphics.DrawImage(tile, new Rectangle(e.MarginBounds.Left, e.MarginBounds.Top, width, height));
+                tile.Dispose();
 
                 // Pages go left to right across a row, then down to the next row; each branch
                 // moves the offset by one margin box.
