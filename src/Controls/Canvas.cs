@@ -1314,8 +1314,8 @@ namespace Tricotitricota.Controls
         /// </summary>
         private Point PointToCell(Point p)
         {
-            int x = (this.cols - ((this.cols * Parameters.Padding) - p.X) / Parameters.Padding);
-            int y = (this.rows - ((this.rows * Parameters.Padding) - p.Y) / Parameters.Padding);
+            int x = (this.cols - (((this.cols * Parameters.Padding) - p.X) / Parameters.Padding));
+            int y = (this.rows - (((this.rows * Parameters.Padding) - p.Y) / Parameters.Padding));
 
             if (x < 0)
             {
